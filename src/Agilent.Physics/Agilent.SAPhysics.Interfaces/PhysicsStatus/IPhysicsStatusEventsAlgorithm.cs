@@ -1,0 +1,9 @@
+namespace Agilent.SAPhysics.PhysicsStatus
+{
+  /// <summary>
+  /// IPhysicsStatusEventsAlgorithm
+  /// </summary>
+  public interface IPhysicsStatusEventsAlgorithm
+  {
+  }
+}
