@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.Serialization;
 using Agilent.SAPhysics.ExternalMixing;
 using Xunit;
@@ -40,6 +42,23 @@ namespace Agilent.Physics.Tests
       Assert.Equal(MixerSelection.None, bad.MixerID);
       Assert.Equal(0, bad.NumBands);
       Assert.Equal(Guid.Empty, bad.LOBandID);
+
+      CultureInfo before = CultureInfo.CurrentCulture;
+      CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+      comma.NumberFormat.NumberDecimalSeparator = ",";
+      comma.NumberFormat.NumberGroupSeparator = ".";
+      try
+      {
+        CultureInfo.CurrentCulture = comma;
+        MixerSetup fraction = MixerSetup.Parse(Sample.Replace(";Freq:75000000000,", ";Freq:75000000000.5,"));
+        MixerSetup fractionBack = MixerSetup.Parse(fraction.ToString());
+        Assert.Equal(75000000000.5, fractionBack.MinFreq[0]);
+        Assert.Equal(110e9, fractionBack.MaxFreq[1]);
+      }
+      finally
+      {
+        CultureInfo.CurrentCulture = before;
+      }
     }
 
     [Fact]
@@ -74,6 +93,8 @@ namespace Agilent.Physics.Tests
       Assert.Equal(1.0, loaded.MixerBias);
       Assert.Equal(4.0, loaded.CableIFLoss);
       Assert.Equal(s_LOBand, loaded.LOBandID);
+      Assert.True(MixerSetup.Parse(loaded.ToString()) == loaded);
+      Assert.True((MixerSetup)loaded.Clone() == loaded);
     }
 
     [Fact]
@@ -84,6 +105,7 @@ namespace Agilent.Physics.Tests
       MixerSetup copy = new MixerSetup(source);
       Assert.True(clone == source);
       Assert.True(copy == source);
+      Assert.Contains(clone, new HashSet<MixerSetup> { source });
 
       source.Harmonic[1] = 10;
       source.MixerBias = 9;
@@ -109,6 +131,7 @@ namespace Agilent.Physics.Tests
       noneWithBands.NumBands = 3;
       noneWithBands.MixerBias = 5;
       Assert.True(none == noneWithBands);
+      Assert.Equal(none.GetHashCode(), noneWithBands.GetHashCode());
 
       Assert.True(setup != null);
       Assert.False(null == setup);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Globalization;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
@@ -323,12 +325,12 @@ namespace Agilent.SAPhysics.ExternalMixing
                                        m_HarmonicShadow[0].ToString() + "," + m_HarmonicShadow[1].ToString() + "," + m_HarmonicShadow[2].ToString() + "," + m_HarmonicShadow[3].ToString() + "," + m_HarmonicShadow[4].ToString() + ";" );
             rtrn.Append( "Doubler:" + m_LODoubler[0].ToString() + "," + m_LODoubler[1].ToString() + "," + m_LODoubler[2].ToString() + "," + m_LODoubler[3].ToString() + "," + m_LODoubler[4].ToString() + "," +
                                        m_LODoublerShadow[0].ToString() + "," + m_LODoublerShadow[1].ToString() + "," + m_LODoublerShadow[2].ToString() + "," + m_LODoublerShadow[3].ToString() + "," + m_LODoublerShadow[4].ToString() + ";" );
-            rtrn.Append( "Freq:" + m_MinFreq[0].ToString() + "," + m_MinFreq[1].ToString() + "," + m_MinFreq[2].ToString() + "," + m_MinFreq[3].ToString() + "," + m_MinFreq[4].ToString() + "," +
-                                   m_MaxFreq[0].ToString() + "," + m_MaxFreq[1].ToString() + "," + m_MaxFreq[2].ToString() + "," + m_MaxFreq[3].ToString() + "," + m_MaxFreq[4].ToString() + ";" );
-            rtrn.Append( "CutoffFreq:" + m_CutoffMinFreq[0].ToString() + "," + m_CutoffMinFreq[1].ToString() + "," + m_CutoffMinFreq[2].ToString() + "," + m_CutoffMinFreq[3].ToString() + "," + m_CutoffMinFreq[4].ToString() + "," +
-                                             m_CutoffMaxFreq[0].ToString() + "," + m_CutoffMaxFreq[1].ToString() + "," + m_CutoffMaxFreq[2].ToString() + "," + m_CutoffMaxFreq[3].ToString() + "," + m_CutoffMaxFreq[4].ToString() + ";" );
-            rtrn.Append( "LPFFreq:" + m_LpfMinLoFreq[0].ToString() + "," + m_LpfMinLoFreq[1].ToString() + "," + m_LpfMinLoFreq[2].ToString() + "," + m_LpfMinLoFreq[3].ToString() + "," + m_LpfMinLoFreq[4].ToString() + "," +
-                                        m_LpfMaxLoFreq[0].ToString() + "," + m_LpfMaxLoFreq[1].ToString() + "," + m_LpfMaxLoFreq[2].ToString() + "," + m_LpfMaxLoFreq[3].ToString() + "," + m_LpfMaxLoFreq[4].ToString() + ";" );
+            rtrn.Append( "Freq:" + m_MinFreq[0].ToString(CultureInfo.InvariantCulture) + "," + m_MinFreq[1].ToString(CultureInfo.InvariantCulture) + "," + m_MinFreq[2].ToString(CultureInfo.InvariantCulture) + "," + m_MinFreq[3].ToString(CultureInfo.InvariantCulture) + "," + m_MinFreq[4].ToString(CultureInfo.InvariantCulture) + "," +
+                                   m_MaxFreq[0].ToString(CultureInfo.InvariantCulture) + "," + m_MaxFreq[1].ToString(CultureInfo.InvariantCulture) + "," + m_MaxFreq[2].ToString(CultureInfo.InvariantCulture) + "," + m_MaxFreq[3].ToString(CultureInfo.InvariantCulture) + "," + m_MaxFreq[4].ToString(CultureInfo.InvariantCulture) + ";" );
+            rtrn.Append( "CutoffFreq:" + m_CutoffMinFreq[0].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMinFreq[1].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMinFreq[2].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMinFreq[3].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMinFreq[4].ToString(CultureInfo.InvariantCulture) + "," +
+                                             m_CutoffMaxFreq[0].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMaxFreq[1].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMaxFreq[2].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMaxFreq[3].ToString(CultureInfo.InvariantCulture) + "," + m_CutoffMaxFreq[4].ToString(CultureInfo.InvariantCulture) + ";" );
+            rtrn.Append( "LPFFreq:" + m_LpfMinLoFreq[0].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMinLoFreq[1].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMinLoFreq[2].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMinLoFreq[3].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMinLoFreq[4].ToString(CultureInfo.InvariantCulture) + "," +
+                                        m_LpfMaxLoFreq[0].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMaxLoFreq[1].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMaxLoFreq[2].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMaxLoFreq[3].ToString(CultureInfo.InvariantCulture) + "," + m_LpfMaxLoFreq[4].ToString(CultureInfo.InvariantCulture) + ";" );
             rtrn.Append( "ClipMinFreq:" + m_ClipMinFreq.ToString() + ";" );
             rtrn.Append( "ClipMaxFreq:" + m_ClipMaxFreq.ToString() + ";" );
 
@@ -389,7 +391,7 @@ namespace Agilent.SAPhysics.ExternalMixing
 
             for (int ii = 0; ii < rtrn.MaxBands; ii++)
             {
-                if (ii >= numBugs || !double.TryParse(braces[ii], out minF[ii]) || !double.TryParse(braces[ii + numBugs], out maxF[ii]))
+                if (ii >= numBugs || !double.TryParse(braces[ii], NumberStyles.Float, CultureInfo.InvariantCulture, out minF[ii]) || !double.TryParse(braces[ii + numBugs], NumberStyles.Float, CultureInfo.InvariantCulture, out maxF[ii]))
                 {
                     minF[ii] = 0;
                     maxF[ii] = 0;
@@ -497,7 +499,7 @@ namespace Agilent.SAPhysics.ExternalMixing
         }
 
         // Constructor for persistence
-        public MixerSetup( SerializationInfo info, StreamingContext context )
+        public MixerSetup( SerializationInfo info, StreamingContext context ) : this()
         {
             try
             {
@@ -791,18 +793,21 @@ namespace Agilent.SAPhysics.ExternalMixing
         public override int GetHashCode()
         {
             int hashCode = 0;
+            // all setups of mixer None are equal, so they share one hash code
+            if (m_MixerID == MixerSelection.None)
+                return hashCode;
             hashCode ^= m_NumBands.GetHashCode();
             hashCode ^= m_MixerID.GetHashCode();
-            if (m_Harmonic != null) hashCode ^= m_Harmonic.GetHashCode();
-            if (m_HarmonicShadow != null) hashCode ^= m_HarmonicShadow.GetHashCode();
-            if (m_LODoubler != null) hashCode ^= m_LODoubler.GetHashCode();
-            if (m_LODoublerShadow != null) hashCode ^= m_LODoublerShadow.GetHashCode();
-            if (m_MinFreq != null) hashCode ^= m_MinFreq.GetHashCode();
-            if (m_MaxFreq != null) hashCode ^= m_MaxFreq.GetHashCode();
-            if (m_CutoffMaxFreq != null) hashCode ^= m_CutoffMaxFreq.GetHashCode();
-            if (m_CutoffMinFreq != null) hashCode ^= m_CutoffMinFreq.GetHashCode();
-            if (m_LpfMaxLoFreq != null) hashCode ^= m_LpfMaxLoFreq.GetHashCode();
-            if (m_LpfMinLoFreq != null) hashCode ^= m_LpfMinLoFreq.GetHashCode();
+            if (m_Harmonic != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_Harmonic);
+            if (m_HarmonicShadow != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_HarmonicShadow);
+            if (m_LODoubler != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_LODoubler);
+            if (m_LODoublerShadow != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_LODoublerShadow);
+            if (m_MinFreq != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_MinFreq);
+            if (m_MaxFreq != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_MaxFreq);
+            if (m_CutoffMaxFreq != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_CutoffMaxFreq);
+            if (m_CutoffMinFreq != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_CutoffMinFreq);
+            if (m_LpfMaxLoFreq != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_LpfMaxLoFreq);
+            if (m_LpfMinLoFreq != null) hashCode ^= StructuralComparisons.StructuralEqualityComparer.GetHashCode(m_LpfMinLoFreq);
             hashCode ^= m_ClipMinFreq.GetHashCode();
             hashCode ^= m_ClipMaxFreq.GetHashCode();
             hashCode ^= m_MixerBias.GetHashCode();
