@@ -367,8 +367,8 @@ namespace Agilent.SAPhysics.ExternalMixing
         {
             double[] minF = null;
             double[] maxF = null;
-            string[] braces = val.Split( new char[]{','} );
-            int numBugs = braces.Length / 2;
+            string[] values = val.Split( new char[]{','} );
+            int numBands = values.Length / 2;
             if (0 == string.Compare(name, "Freq"))
             {
                 minF = rtrn.m_MinFreq;
@@ -391,7 +391,7 @@ namespace Agilent.SAPhysics.ExternalMixing
 
             for (int ii = 0; ii < rtrn.MaxBands; ii++)
             {
-                if (ii >= numBugs || !double.TryParse(braces[ii], NumberStyles.Float, CultureInfo.InvariantCulture, out minF[ii]) || !double.TryParse(braces[ii + numBugs], NumberStyles.Float, CultureInfo.InvariantCulture, out maxF[ii]))
+                if (ii >= numBands || !double.TryParse(values[ii], NumberStyles.Float, CultureInfo.InvariantCulture, out minF[ii]) || !double.TryParse(values[ii + numBands], NumberStyles.Float, CultureInfo.InvariantCulture, out maxF[ii]))
                 {
                     minF[ii] = 0;
                     maxF[ii] = 0;
@@ -456,11 +456,11 @@ namespace Agilent.SAPhysics.ExternalMixing
             }
             else if (0 == string.Compare(name, "Harmonic"))
             {
-                string[] braces = val.Split( new char[]{','} );
-                int numbugs = braces.Length / 2;
+                string[] values = val.Split( new char[]{','} );
+                int numBands = values.Length / 2;
                 for (int ii = 0; ii < rtrn.MaxBands; ii++)
                 {
-                    if (ii >= numbugs || !int.TryParse(braces[ii], out rtrn.m_Harmonic[ii]) || !int.TryParse(braces[ii + numbugs], out rtrn.m_HarmonicShadow[ii]))
+                    if (ii >= numBands || !int.TryParse(values[ii], out rtrn.m_Harmonic[ii]) || !int.TryParse(values[ii + numBands], out rtrn.m_HarmonicShadow[ii]))
                     {
                         rtrn.m_Harmonic[ii] = 0;
                         rtrn.m_HarmonicShadow[ii] = 0;
@@ -469,11 +469,11 @@ namespace Agilent.SAPhysics.ExternalMixing
             }
             else if (0 == string.Compare(name, "Doubler"))
             {
-                string[] braces = val.Split(new char[] { ',' });
-                int numBugs = braces.Length / 2;
+                string[] values = val.Split(new char[] { ',' });
+                int numBands = values.Length / 2;
                 for (int ii = 0; ii < rtrn.MaxBands; ii++)
                 {
-                    if (ii >= numBugs || !bool.TryParse(braces[ii], out rtrn.m_LODoubler[ii]) || !bool.TryParse(braces[ii + numBugs], out rtrn.m_LODoublerShadow[ii]))
+                    if (ii >= numBands || !bool.TryParse(values[ii], out rtrn.m_LODoubler[ii]) || !bool.TryParse(values[ii + numBands], out rtrn.m_LODoublerShadow[ii]))
                     {
                         rtrn.m_LODoubler[ii] = false;
                         rtrn.m_LODoublerShadow[ii] = false;
