@@ -24,17 +24,17 @@ namespace Agilent.SAPhysics.ExternalMixing
         }
         public MixerSetup()
         {
-            m_Harmonic = new int[5];
-            m_HarmonicShadow = new int[5];
-            m_LODoubler = new bool[5];
-            m_LODoublerShadow = new bool[5];
-            m_MinFreq = new double[5];
-            m_MaxFreq = new double[5];
-            m_CutoffMaxFreq = new double[5];
-            m_CutoffMinFreq = new double[5];
+            m_Harmonic = new int[MaxBands];
+            m_HarmonicShadow = new int[MaxBands];
+            m_LODoubler = new bool[MaxBands];
+            m_LODoublerShadow = new bool[MaxBands];
+            m_MinFreq = new double[MaxBands];
+            m_MaxFreq = new double[MaxBands];
+            m_CutoffMaxFreq = new double[MaxBands];
+            m_CutoffMinFreq = new double[MaxBands];
 
-            m_LpfMaxLoFreq = new double[5];
-            m_LpfMinLoFreq = new double[5];
+            m_LpfMaxLoFreq = new double[MaxBands];
+            m_LpfMinLoFreq = new double[MaxBands];
 
             Clear();
         }
@@ -51,7 +51,7 @@ namespace Agilent.SAPhysics.ExternalMixing
         #region API pieces in the runtime implementation that are not used programmatically
         public int MaxBands
         {
-            get { return 5; }
+            get { return (int)ExtMixConsts.MaxNumBands; }
         }
         public virtual int NumBands
         {
